@@ -31,12 +31,11 @@ public class ScoreTimer : MonoBehaviour
         {
             seconds += Time.deltaTime;
 
-            // Rollover happens once past 59, and any fraction beyond is discarded, so each
-            // displayed minute lasts slightly over 59 seconds.
-            if (seconds > 59)
+            // Rollover happens once a full minute has passed, keeping the fraction beyond it.
+            if (seconds >= 60)
             {
                 minutes += 1;
-                seconds = 0;
+                seconds -= 60;
             }
 
             if (minutes > 59)
@@ -45,13 +44,13 @@ public class ScoreTimer : MonoBehaviour
                 minutes = 0;
             }
 
-            scoreTimer.text = hours.ToString("N0") + ':' + minutes.ToString("N0").PadLeft(2, '0') + ':' + seconds.ToString("N0").PadLeft(2, '0');
+            scoreTimer.text = hours.ToString("N0") + ':' + minutes.ToString("N0").PadLeft(2, '0') + ':' + ((int)seconds).ToString("N0").PadLeft(2, '0');
         }
     }
 
     public void InitScore()
     {
-        scoreTimer.text = "0:00:0";
+        scoreTimer.text = "0:00:00";
     }
 
     public void StopScore()
