@@ -11,9 +11,11 @@ public class GameTests
     [Fact]
     public void KeysPushThePlayer()
     {
-        Engine.Play(1, KeyCode.D, KeyCode.W);
-        var position = Find<PlayerController>().transform.position;
-        Assert.True(position.x < 0 && position.y > 0);
+        var player = Find<PlayerController>().transform;
+        Engine.Play(1, KeyCode.D);
+        Assert.True(player.position.x < 0);
+        Engine.Play(1, KeyCode.W);
+        Assert.True(player.position.y > 0);
     }
 
     [Fact]
