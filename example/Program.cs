@@ -1,4 +1,4 @@
-// The start: does the host's part. Builds the scene "Game" in code and plays it from typed lines.
+// The start: the host's part. Builds the scene "Game" in code and plays it from typed lines.
 using System;
 using System.Linq;
 using UnityEngine;
