@@ -40,10 +40,9 @@ public class WaveGenerator : MonoBehaviour
 
     void GoWaveGo()
     {
-        GameObject waveClone;
-        waveClone = Instantiate(wave) as GameObject;
+        GameObject waveClone = Instantiate(wave);
         // Spawned waves are tagged so other code can find them by tag.
-        waveClone.gameObject.tag = "Wave";
+        waveClone.tag = "Wave";
         waveClone.SetActive(true);
     }
 }

@@ -10,13 +10,13 @@ namespace UnityEngine
     {
         public string name;
 
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
             var copy = (GameObject)original.MemberwiseClone();
             copy.components = copy.components.Select(c => (Component)c.MemberwiseClone()).ToList();
             copy.components.ForEach(c => c.gameObject = copy);
             GameObject.scene.Add(copy);
-            return copy;
+            return copy as T;
         }
     }
 
@@ -27,7 +27,6 @@ namespace UnityEngine
         public Transform transform => (Transform)components[0];
         public string tag;
         public bool activeSelf = true;
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
