@@ -27,7 +27,7 @@ public class ScoreTimer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (hammerTime == true)
+        if (hammerTime)
         {
             seconds += Time.deltaTime;
 
