@@ -33,7 +33,7 @@ public class CircularMovement : MonoBehaviour
             timer = 0.0f;
         }
 
-        if (Vector2.Distance(transform.position, new Vector2(0.0f, 0.0f)) >= 3.0f)
+        if (Vector2.Distance(transform.position, Vector2.zero) >= 3.0f)
         {
             // Reversing rather than re-aiming sends it back toward the inside; the random heading
             // can still point outward after the next pick.

@@ -85,6 +85,7 @@ namespace UnityEngine
 
     public record struct Vector2(float x, float y)
     {
+        public static Vector2 zero => new(0, 0);
         public static float Distance(Vector2 a, Vector2 b) => float.Hypot(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 v, float f) => new(v.x * f, v.y * f);
         public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
